@@ -24,7 +24,6 @@ namespace GuessGame
             while (true)
             {
                 StartGame();
-                // ReadLine returns null at end of input, so ToUpper would throw there.
                 string response = RetrieveAnswer("Do you want to play again (Y/N)").ToUpper();
                 if (string.Equals(response, "N", StringComparison.Ordinal))
                 {
@@ -37,9 +36,19 @@ namespace GuessGame
         {
             try
             {
-                // If the second parse fails, the new minimum stays while the old maximum is kept.
-                MinNumber = double.Parse(RetrieveAnswer("Set the minimum number"));
-                MaxNumber = double.Parse(RetrieveAnswer("Set the maximum number"));
+                double min = double.Parse(RetrieveAnswer("Set the minimum number"));
+                double max = double.Parse(RetrieveAnswer("Set the maximum number"));
+                // Guesses and the target are whole ints, so a range must hold one to be taken; a bound
+                // beyond an int's range throws here and is a syntax error too.
+                if (checked((int)Math.Ceiling(min)) <= checked((int)Math.Floor(max)))
+                {
+                    MinNumber = min;
+                    MaxNumber = max;
+                }
+                else
+                {
+                    Console.WriteLine("Syntax error.");
+                }
             }
             catch (Exception)
             {
@@ -59,8 +68,16 @@ namespace GuessGame
             while (true)
             {
                 // Conversion.Val reads only a leading number and yields 0 for text, so junk input
-                // re-asks; 4 opens the range setup, then the prompt repeats.
-                level = checked((int)Math.Round(Conversion.Val(RetrieveAnswer("Which level do you want to play (1-3)"))));
+                // re-asks, as does a number beyond an int's range; 4 opens the range setup, then the prompt
+                // repeats.
+                try
+                {
+                    level = checked((int)Math.Round(Conversion.Val(RetrieveAnswer("Which level do you want to play (1-3)"))));
+                }
+                catch (OverflowException)
+                {
+                    continue;
+                }
                 if (level >= 1 && level <= 3)
                 {
                     break;
@@ -79,8 +96,15 @@ namespace GuessGame
 
             while (triesLeft > 0)
             {
-                guess = checked((int)Math.Round(Conversion.Val(RetrieveAnswer("Guess a number between " + Conversions.ToString(MinNumber) + " and " + Conversions.ToString(MaxNumber) + " (" + Conversions.ToString(triesLeft) + " tries left)"))));
-                // A guess outside the range is re-asked without using a try.
+                // A guess outside the range, or beyond an int's range, is re-asked without using a try.
+                try
+                {
+                    guess = checked((int)Math.Round(Conversion.Val(RetrieveAnswer("Guess a number between " + Conversions.ToString(MinNumber) + " and " + Conversions.ToString(MaxNumber) + " (" + Conversions.ToString(triesLeft) + " tries left)"))));
+                }
+                catch (OverflowException)
+                {
+                    continue;
+                }
                 if (guess >= MinNumber && guess <= MaxNumber)
                 {
                     if (guess == targetNumber)
@@ -110,7 +134,13 @@ namespace GuessGame
         public static string RetrieveAnswer(string sQuestion)
         {
             Console.Write(sQuestion + ": ");
-            return Console.ReadLine();
+            string answer = Console.ReadLine();
+            // At end of input no answer can come, so the game ends instead of asking forever.
+            if (answer == null)
+            {
+                Environment.Exit(0);
+            }
+            return answer;
         }
     }
 }

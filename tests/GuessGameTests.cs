@@ -12,7 +12,7 @@ namespace GuessGame.Tests
         // smaller and 10000 always larger than it.
         private const string RangeFiveToFive = "4\n5\n5\n";
 
-        // The game asks forever at end of input; this reader fails the test there instead.
+        // The game ends the process at end of input; this reader fails the test there instead.
         private class Input : StringReader
         {
             public Input(string text) : base(text)
@@ -63,8 +63,9 @@ namespace GuessGame.Tests
         [Fact]
         public void SetRangeAndRejectNonNumber()
         {
-            string output = Play("4\nabc\n" + RangeFiveToFive + "1\n5\nN\n");
+            string output = Play("4\nabc\n4\n10\n5\n" + RangeFiveToFive + "1\n5\nN\n");
             Assert.Contains("Set the minimum number: Syntax error.", output);
+            Assert.Contains("Set the maximum number: Syntax error.", output);
             Assert.Contains("Guess a number between 5 and 5 (9 tries left)", output);
         }
 
