@@ -1,5 +1,4 @@
 using System;
-using System.Resources;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

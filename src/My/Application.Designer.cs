@@ -1,5 +1,3 @@
-using GuessGame;
-
 namespace GuessGame.My
 {
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
